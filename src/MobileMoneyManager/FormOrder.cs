@@ -71,7 +71,8 @@ namespace MobileMoneyManager
 			rbIncome.Checked = isIncome;
 			txtAmount.Text = oldAmount;
 			
-			txtAmount.Focus();
+			// Focus() does nothing before the form is shown, so the box is made the active one.
+			this.ActiveControl = txtAmount;
 			
 			// Hiding the placeholder together with the box keeps it from floating over an
 			// invisible field.
