@@ -420,6 +420,9 @@ namespace MobileMoneyManager
 		/// <param name="e"></param>
 		private void pictureBoxAddValute1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
+			//на устройстве движение бывает только при нажатии
+			if (e.Button==MouseButtons.None)
+				return;
 			// Moving the pointer off the icon while the button is held down shows the normal image
 			// again; moving back shows the pressed image.
 			if (e.X<0 || e.X>pictureBoxAddValute1.Size.Width || e.Y<0 || e.Y>pictureBoxAddValute1.Size.Height)
@@ -450,6 +453,8 @@ namespace MobileMoneyManager
 		/// <param name="e"></param>
 		private void pictureBoxAddGoods1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
+			if (e.Button==MouseButtons.None)
+				return;
 			if (e.X<0 || e.X>pictureBoxAddGoods1.Size.Width || e.Y<0 || e.Y>pictureBoxAddGoods1.Size.Height)
 			{
 				pictureBoxAddGoods1.Visible=true;
@@ -630,6 +635,8 @@ namespace MobileMoneyManager
 		/// <param name="e"></param>
 		private void pictureBox_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
+			if (e.Button==MouseButtons.None)
+				return;
 			PictureBox p=(PictureBox)sender;
 			PictureBox p2=null;
 			string st=p.Name;
@@ -862,6 +869,8 @@ namespace MobileMoneyManager
 				enableComments=1;
 			else
 				enableComments=0;
+			//как на устройстве: закрытие кнопкой ok в заголовке применяет изменения
+			this.DialogResult=DialogResult.OK;
 		}
 		/// <summary>
 		/// В зависимости от параметра "за последние дни" -- вкл/выкл возможность вводить количество дней

@@ -1,6 +1,8 @@
 namespace MobileMoneyManager
 {
 	using System;
+	using System.Drawing;
+	using System.Reflection;
 	using System.Windows.Forms;
 
 	static class Program
@@ -8,6 +10,7 @@ namespace MobileMoneyManager
 		[STAThread]
 		static void Main()
 		{
+			Application.AddMessageFilter(new PressedImageFilter());
 			// A refused login calls Application.Exit in MainForm's constructor; the main window is
 			// then never shown.
 			bool exited = false;
@@ -15,6 +18,35 @@ namespace MobileMoneyManager
 			MainForm form = new MainForm();
 			if (!exited)
 				Application.Run(form);
+		}
+
+		/// <summary>
+		/// The toolbar images hide themselves when pressed. On the device the moves and the release
+		/// still go to the pressed image in its own coordinates; Mono gives them in another
+		/// window's, so they are handed on to the pressed control as the device would.
+		/// </summary>
+		private class PressedImageFilter : IMessageFilter
+		{
+			const int WM_MOUSEMOVE=0x0200, WM_LBUTTONDOWN=0x0201, WM_LBUTTONUP=0x0202;
+			private Control pressed;
+
+			public bool PreFilterMessage(ref Message m)
+			{
+				if (m.Msg == WM_LBUTTONDOWN)
+					pressed = Control.FromHandle(m.HWnd);
+				if ((m.Msg != WM_MOUSEMOVE && m.Msg != WM_LBUTTONUP) || pressed == null || pressed.IsDisposed)
+					return false;
+				Control ctl = pressed;
+				if (m.Msg == WM_LBUTTONUP)
+					pressed = null;
+				Point p = ctl.PointToClient(Control.MousePosition);
+				IntPtr lParam = new IntPtr((p.Y << 16) | (p.X & 0xFFFF));
+				if (m.HWnd == ctl.Handle && m.LParam == lParam)
+					return false;
+				Message fixedUp = Message.Create(ctl.Handle, m.Msg, m.WParam, lParam);
+				typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ctl, new object[] { fixedUp });
+				return true;
+			}
 		}
 	}
 }
