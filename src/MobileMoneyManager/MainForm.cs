@@ -1085,11 +1085,10 @@ namespace MobileMoneyManager
 					break;
 				case -90:
 					// December, January and February form one quarter that starts on 1 December of
-					// the previous year when the current month is January or February. In December
-					// this also yields 1 December of the previous year, a year behind the current
-					// month.
+					// the previous year when the current month is January or February, and of the
+					// current year in December.
 					if(dateEnd.Month==1 || dateEnd.Month==2 || dateEnd.Month==12)
-						dateStart=new DateTime(dateEnd.Year-1,12,1);
+						dateStart=new DateTime(dateEnd.Month==12 ? dateEnd.Year : dateEnd.Year-1,12,1);
 					else if(dateEnd.Month>=3 && dateEnd.Month<=5)
 						dateStart=new DateTime(dateEnd.Year,3,1);
 					else if(dateEnd.Month>=6 && dateEnd.Month<=8)

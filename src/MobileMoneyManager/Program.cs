@@ -11,13 +11,21 @@ namespace MobileMoneyManager
 		static void Main()
 		{
 			Application.AddMessageFilter(new PressedImageFilter());
-			// A refused login calls Application.Exit in MainForm's constructor; the main window is
-			// then never shown.
-			bool exited = false;
-			Application.ApplicationExit += delegate { exited = true; };
 			MainForm form = new MainForm();
-			if (!exited)
-				Application.Run(form);
+			// A refused login calls Application.Exit in MainForm's constructor. The quit it leaves
+			// ends this loop before it is first idle, so the main window is then never shown.
+			ApplicationContext context = new ApplicationContext();
+			EventHandler show = delegate
+			{
+				if (context.MainForm == null)
+				{
+					context.MainForm = form;
+					form.Show();
+				}
+			};
+			Application.Idle += show;
+			Application.Run(context);
+			Application.Idle -= show;
 		}
 
 		/// <summary>
