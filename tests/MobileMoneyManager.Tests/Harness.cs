@@ -33,6 +33,9 @@ namespace MobileMoneyManager.Tests
 		/// </summary>
 		public static void WriteData(int days, string settings, params string[] orders)
 		{
+			// Forms that a failed test left open would stand in this test's way.
+			foreach (Form left in Application.OpenForms.Cast<Form>().ToArray())
+				left.Dispose();
 			string xml = "<?xml version=\"1.0\" standalone=\"yes\"?><NewDataSet>" +
 				"<TableGoods><goods_id>0</goods_id><name>Разное</name><is_deleted>False</is_deleted></TableGoods>" +
 				"<TableGoods><goods_id>1</goods_id><name>ЗП</name><is_deleted>False</is_deleted></TableGoods>" +
