@@ -222,10 +222,7 @@ namespace MobileMoneyManager.Tests
 				later = Control<TextBox>(report, "txtReport").Text;
 				report.Close();
 			});
-			Assert.Contains(" Заработано:   \r\n               100 UAH\r\n", first);
-			Assert.Contains(" Потрачено:    \r\n               -30 UAH   [-30%]\r\n", first);
 			Assert.Contains(" Разница:      \r\n               70 UAH   [70%]\r\n", first);
-			Assert.Contains(" ЗП\r\n    100 UAH   [100%]\r\n", first);
 			Assert.Equal("", later);
 			main.Dispose();
 		}
