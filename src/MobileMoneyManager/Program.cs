@@ -31,7 +31,7 @@ namespace MobileMoneyManager
 		/// <summary>
 		/// The toolbar images hide themselves when pressed. On the device the moves and the release
 		/// still go to the pressed image in its own coordinates; Mono gives them in another
-		/// window's, so they are handed on to the pressed control as the device would.
+		/// window's, so while the pressed control is hidden they are handed on to it.
 		/// </summary>
 		private class PressedImageFilter : IMessageFilter
 		{
@@ -42,16 +42,13 @@ namespace MobileMoneyManager
 			{
 				if (m.Msg == WM_LBUTTONDOWN)
 					pressed = Control.FromHandle(m.HWnd);
-				if ((m.Msg != WM_MOUSEMOVE && m.Msg != WM_LBUTTONUP) || pressed == null || pressed.IsDisposed)
-					return false;
 				Control ctl = pressed;
 				if (m.Msg == WM_LBUTTONUP)
 					pressed = null;
-				Point p = ctl.PointToClient(Control.MousePosition);
-				IntPtr lParam = new IntPtr((p.Y << 16) | (p.X & 0xFFFF));
-				if (m.HWnd == ctl.Handle && m.LParam == lParam)
+				if ((m.Msg != WM_MOUSEMOVE && m.Msg != WM_LBUTTONUP) || ctl == null || ctl.IsDisposed || ctl.Visible)
 					return false;
-				Message fixedUp = Message.Create(ctl.Handle, m.Msg, m.WParam, lParam);
+				Point p = ctl.PointToClient(Control.MousePosition);
+				Message fixedUp = Message.Create(ctl.Handle, m.Msg, m.WParam, new IntPtr((p.Y << 16) | (p.X & 0xFFFF)));
 				typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ctl, new object[] { fixedUp });
 				return true;
 			}
