@@ -60,7 +60,7 @@ namespace MobileMoneyManager.Tests
 
 		public static object Get(object target, string name)
 		{
-			return Member(target.GetType(), name) is FieldInfo f ? f.GetValue(target) : ((PropertyInfo)Member(target.GetType(), name)).GetValue(target);
+			return ((FieldInfo)Member(target.GetType(), name)).GetValue(target);
 		}
 
 		public static void Set(object target, string name, object value)
@@ -198,7 +198,7 @@ namespace MobileMoneyManager.Tests
 		}
 
 		/// <summary>
-		/// Closes the main window as the user does, and waits for the file it writes.
+		/// Closes the main window as the user does (Файл → Выход), which writes the data file.
 		/// </summary>
 		public static void Exit(MainForm form)
 		{
