@@ -13,10 +13,13 @@ namespace MobileMoneyManager
 
 		/// <summary>
 		/// A press leaves the focus where it was, so the touch pad types at the amount's caret.
+		/// Click is raised on every release over the face and on no other, as on the device:
+		/// Mono raises none for a quick second tap and one for a release off the control.
 		/// </summary>
 		public GradientFilledButton()
 		{
 			SetStyle(ControlStyles.Selectable, false);
+			SetStyle(ControlStyles.StandardClick, false);
 		}
 
 		public Color StartColor
@@ -40,6 +43,13 @@ namespace MobileMoneyManager
 					e.Graphics.DrawString(Text, Font, brush, (ClientSize.Width-s.Width)/2, (ClientSize.Height-s.Height)/2);
 			}
 			base.OnPaint(e);
+		}
+
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			if (ClientRectangle.Contains(e.X, e.Y))
+				OnClick(e);
+			base.OnMouseUp(e);
 		}
 
 		protected override void OnTextChanged(System.EventArgs e)

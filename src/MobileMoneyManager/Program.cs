@@ -29,9 +29,10 @@ namespace MobileMoneyManager
 		}
 
 		/// <summary>
-		/// The toolbar images hide themselves when pressed. On the device the moves and the release
-		/// still go to the pressed image in its own coordinates; Mono gives them in another
-		/// window's, so while the pressed control is hidden they are handed on to it.
+		/// On the device the moves and the release go to the pressed control in its own
+		/// coordinates. Mono gives them in another window's while it is hidden (the toolbar images
+		/// hide themselves when pressed), and a wrong Y when X is negative, so while the pressed
+		/// control is hidden or the pointer is off it they are handed to it anew.
 		/// </summary>
 		private class PressedImageFilter : IMessageFilter
 		{
@@ -45,9 +46,11 @@ namespace MobileMoneyManager
 				Control ctl = pressed;
 				if (m.Msg == WM_LBUTTONUP)
 					pressed = null;
-				if ((m.Msg != WM_MOUSEMOVE && m.Msg != WM_LBUTTONUP) || ctl == null || ctl.IsDisposed || ctl.Visible)
+				if ((m.Msg != WM_MOUSEMOVE && m.Msg != WM_LBUTTONUP) || ctl == null || ctl.IsDisposed)
 					return false;
 				Point p = ctl.PointToClient(Control.MousePosition);
+				if (ctl.Visible && (m.HWnd != ctl.Handle || ctl.ClientRectangle.Contains(p)))
+					return false;
 				Message fixedUp = Message.Create(ctl.Handle, m.Msg, m.WParam, new IntPtr((p.Y << 16) | (p.X & 0xFFFF)));
 				typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ctl, new object[] { fixedUp });
 				return true;

@@ -167,7 +167,7 @@ namespace MobileMoneyManager.Tests
 						catch (Exception e)
 						{
 							failure = failure ?? e;
-							f.DialogResult = DialogResult.Cancel;
+							f.Dispose();
 						}
 					});
 					return;

@@ -165,12 +165,18 @@ namespace MobileMoneyManager.Tests
 				DigitTouchPad pad = (DigitTouchPad)Get(order, "myTouchPad");
 				TextBox amount = Control<TextBox>(order, "txtAmount");
 				ComboBox title = Control<ComboBox>(order, "cmbTitle");
+				// The mouse messages as Mono hands them to a key: down, or double click for a quick
+				// second tap, then up.
+				Action<Control, int, int, int> send = (key, msg, x, y) =>
+					Call(key, "WndProc", Message.Create(key.Handle, msg, new IntPtr(1), new IntPtr((y << 16) | (x & 0xFFFF))));
+				Action<Control, int> tap = (key, down) => { send(key, down, 10, 10); send(key, 0x0202, 10, 10); };
 				foreach (Control key in new Control[] { pad.btn1, pad.btnDot, pad.btn5, pad.btnDot, pad.btn2, pad.btnBack, pad.btn0 })
-					Call(key, "OnClick", EventArgs.Empty);
+					tap(key, 0x0201);
+				tap(pad.btn0, 0x0203);
+				Assert.Equal("1.500", amount.Text);
+				send(pad.btn5, 0x0201, 40, 10);
+				send(pad.btn5, 0x0202, -20, 12);
 				Assert.Equal("1.50", amount.Text);
-				Call(pad.btn5, "OnMouseDown", Mouse(40, 10));
-				Call(pad.btn5, "OnMouseUp", Mouse(-20, 12));
-				Assert.Equal("1.5", amount.Text);
 				title.SelectedIndex = 1;
 				Call(pad.btn5, "OnMouseDown", Mouse(10, 45));
 				Call(pad.btn5, "OnMouseUp", Mouse(12, -10));
