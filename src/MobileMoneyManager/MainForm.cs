@@ -1496,7 +1496,7 @@ namespace MobileMoneyManager
 		/// <summary>
 		/// Returns the id of the currency with this name, adding it first if it is not there yet.
 		/// Duplicate names are never added, which also matches the unique constraint on the name
-		/// column.
+		/// column; an existing name gets the isDelete flag, so one added again is not deleted.
 		/// </summary>
 		private int AddMoney(string name, bool isActive, bool isDelete)
 		{
@@ -1516,7 +1516,12 @@ namespace MobileMoneyManager
 				// so it is already set.
 				resultMoneyId=(int)rowMon[dataColumnMoneyId];
 				dataTableMoney.Rows.Add(rowMon);
-			}else resultMoneyId=GetMoneyIdByName(name);
+			}
+			else
+			{
+				resultMoneyId=GetMoneyIdByName(name);
+				rowMoney[0][dataColumnMoneyIsDeleted]=isDelete;
+			}
 			return resultMoneyId;
 		}
 
@@ -1641,7 +1646,7 @@ namespace MobileMoneyManager
 		}
 		/// <summary>
 		/// Unlike AddMoney, the id is read after Rows.Add; both give the AutoIncrement value. An
-		/// existing name returns its id, and the isDelete flag is not applied to it.
+		/// existing name returns its id and gets the isDelete flag, as in AddMoney.
 		/// </summary>
 		private int AddGoods(string name, bool isDelete)
 		{
@@ -1654,7 +1659,11 @@ namespace MobileMoneyManager
 				dataTableGoods.Rows.Add(newRow);
 				resultGoodsId=(int)newRow[dataColumnGoodsId];
 			}
-			else resultGoodsId=GetGoodsIdByName(name);
+			else
+			{
+				resultGoodsId=GetGoodsIdByName(name);
+				dataTableGoods.Select("goods_id = "+resultGoodsId)[0][dataColumnGoodsIsDeleted]=isDelete;
+			}
 			return resultGoodsId;
 		}
 		private int GetGoodsIdByName(string name)

@@ -227,6 +227,34 @@ namespace MobileMoneyManager.Tests
 		}
 
 		[Fact]
+		public void DeletedNamesAddedAgainAreStoredAsNotDeleted()
+		{
+			MainForm main = Start();
+			WithDialogs(() => Click(main, "menuItemConfig_Click"), settings =>
+			{
+				Control<ListView>(settings, "lvGoods").Items.Cast<ListViewItem>().First(i => i.Text == "Пиво").Checked = true;
+				Click(settings, "btnDelGoods_Click");
+			}, Press(DialogResult.OK), settings =>
+			{
+				Control<ListView>(settings, "lvValute").Items.Cast<ListViewItem>().First(i => i.Text == "USD").Checked = true;
+				Click(settings, "btnDelValute_Click");
+			}, Press(DialogResult.OK), settings => settings.Close());
+			WithDialogs(() => Click(main, "menuItemConfig_Click"), settings =>
+			{
+				Control<TextBox>(settings, "txtNewGoods").Text = "Пиво";
+				Call(settings, "pictureBoxAddGoods1_MouseUp", settings, Mouse(5, 5));
+				Control<TextBox>(settings, "txtNewValute").Text = "USD";
+				Call(settings, "pictureBoxAddValute1_MouseUp", settings, Mouse(5, 5));
+				settings.Close();
+			});
+			Exit(main);
+			main = new MainForm();
+			Assert.False(main.arrGoods.Cast<Goods>().First(g => g.name == "Пиво").isDeleted);
+			Assert.False(main.arrMoney.Cast<Money>().First(m => m.name == "USD").isDeleted);
+			main.Dispose();
+		}
+
+		[Fact]
 		public void F1OnTheListOpensTheEntryDialog()
 		{
 			MainForm main = Start();
