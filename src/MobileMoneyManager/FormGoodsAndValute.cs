@@ -342,6 +342,15 @@ namespace MobileMoneyManager
 
 			int key=lvValute.SelectedIndices[0];
 			string oldName=lvValute.Items[key].SubItems[0].Text;
+			// As for categories, a name that any account, deleted or not, already has is refused.
+			foreach (Money m in arrMoney)
+			{
+				if (txtNewValute.Text==m.name)
+				{
+					MessageBox.Show("Невозможно выполнить редактирование. Название \""+m.name+(m.isDeleted ? "\" использовалось ранее и было удалено." : "\" уже имеется в списке."),"Внимание");
+					return;
+				}
+			}
 			Money editMoney=new Money();
 			for (int i=0;i<arrMoney.Count;i++)
 			{
@@ -830,18 +839,20 @@ namespace MobileMoneyManager
 			//Разбираем количество дней
 			if (rbDays.Checked)
 			{
-				// If the text box is blank or fails to parse, daysCount keeps the value it had
+				// If the text box is blank, zero or fails to parse, daysCount keeps the value it had
 				// when the form opened.
 				string strDaysCount=txtDaysCount.Text.Trim();
 				if (strDaysCount!="" && strDaysCount!=null)
 				{				
 					try
 					{
-						daysCount=int.Parse(strDaysCount);
-						if (daysCount==0)
+						int parsed=int.Parse(strDaysCount);
+						if (parsed==0)
 						{
 							MessageBox.Show("Количества дней не может быть \"ноль\".","Предупреждение");
 						}
+						else
+							daysCount=parsed;
 					}
 					catch (Exception )
 					{

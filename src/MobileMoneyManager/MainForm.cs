@@ -1204,7 +1204,7 @@ namespace MobileMoneyManager
 			}
 			// For positive day counts the range shifts by i*daysCount days: with 30 days, one step
 			// back moves both ends 30 days earlier. With -888 this branch runs too and shifts by
-			// -888 days per step while paging through a filtered range.
+			// 888 days per step, back for i = -1, while paging through a filtered range.
 			if(daysCount<0 && daysCount!=-888)
 			{
 				if(dateEnd.Month==1 || dateEnd.Month==3 || dateEnd.Month==5 || dateEnd.Month==7 || dateEnd.Month==8 || dateEnd.Month==10 || dateEnd.Month==12)
@@ -1226,8 +1226,8 @@ namespace MobileMoneyManager
 				}
 			}else
 			{
-				dateStart=dateStart.AddDays(i*daysCount);
-				dateEnd=dateEnd.AddDays(i*daysCount);
+				dateStart=dateStart.AddDays(i*Math.Abs(daysCount));
+				dateEnd=dateEnd.AddDays(i*Math.Abs(daysCount));
 			}
 			// The list is rebuilt from the table and re-sorted with the saved sort type so that
 			// paging keeps the column order chosen by the user.
@@ -1622,6 +1622,7 @@ namespace MobileMoneyManager
 					LoadListView();
 				}
 			}
+			frmConf.Dispose();
 		}
 		private int GetMoneyIdByName(string name)
 		{
@@ -1873,6 +1874,7 @@ namespace MobileMoneyManager
 				}
 				LoadListView();
 			}
+			frmOrder.Dispose();
 		}
 		/// <summary>
 		/// The array has room for every item, including deleted ones, which are skipped; the
@@ -2242,6 +2244,7 @@ namespace MobileMoneyManager
 			FormReport frmReport=new FormReport(dateStart);
 			frmReport.Owner=this;
  			frmReport.ShowDialog();
+			frmReport.Dispose();
 		}
 
 		
@@ -2280,6 +2283,7 @@ namespace MobileMoneyManager
 			FormAbout frma = new FormAbout();
 			
 			frma.ShowDialog();
+			frma.Dispose();
 		}
 		/// <summary>
 		/// Moves the balance panel to the next currency that is not deleted, in arrMoney order,

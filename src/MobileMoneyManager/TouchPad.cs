@@ -176,11 +176,11 @@ namespace MobileMoneyManager
 			int tmpY = e.Y;
 
 			// Coordinates above 60000 are treated as negative 16-bit values that wrapped around
-			// when the pointer moved past the button's left or top edge. Subtracting 65535 maps
-			// them back, for example 65530 becomes -5.
+			// when the pointer moved past the button's left or top edge. Subtracting 65536 maps
+			// them back, for example 65531 becomes -5.
 			if(e.X > 60000)
 			{
-				tmpX = e.X - 65535;
+				tmpX = e.X - 65536;
 				deltaX = tmpX - deltaX;
 			}
 			else
@@ -188,7 +188,7 @@ namespace MobileMoneyManager
 
 			if (e.Y > 60000)
 			{
-				tmpY = e.Y - 65535;
+				tmpY = e.Y - 65536;
 				deltaY = tmpY - deltaY;
 			}
 			else

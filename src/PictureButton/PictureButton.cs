@@ -51,8 +51,9 @@ namespace PictureButton
 			if (Text.Length > 0) 
 			{
 				SizeF s = e.Graphics.MeasureString(Text, Font);
-				e.Graphics.DrawString(Text, Font,
-					new SolidBrush(ForeColor), (ClientSize.Width-s.Width)/2, (ClientSize.Height-s.Height)/2);
+				using (SolidBrush brush = new SolidBrush(ForeColor))
+					e.Graphics.DrawString(Text, Font,
+						brush, (ClientSize.Width-s.Width)/2, (ClientSize.Height-s.Height)/2);
 			}
 
 			base.OnPaint (e);

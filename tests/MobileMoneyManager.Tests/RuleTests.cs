@@ -72,6 +72,7 @@ namespace MobileMoneyManager.Tests
 			Assert.Equal("2027-03-01..2027-05-31", Page(main, -90, new DateTime(2026, 12, 1), new DateTime(2027, 2, 28), 1));
 			Assert.Equal("2025-01-01..2025-12-31", Page(main, -360, new DateTime(2026, 1, 1), new DateTime(2026, 12, 31), -1));
 			Assert.Equal("2026-11-20..2026-11-30", Page(main, 10, new DateTime(2026, 11, 30), new DateTime(2026, 12, 10), -1));
+			Assert.Equal("1898-07-27..2024-07-05", Page(main, -888, new DateTime(1901, 1, 1), new DateTime(2026, 12, 10), -1));
 			main.Dispose();
 		}
 
@@ -223,6 +224,16 @@ namespace MobileMoneyManager.Tests
 			Assert.Equal(2, goods.Count);
 			Assert.Equal(-1, ((Goods)goods[1]).id);
 			Assert.False(((Goods)goods[1]).isDeleted);
+			settings.Dispose();
+
+			ArrayList money = new ArrayList { new Money(0, "UAH", false, true, "0", "0"), new Money(1, "USD", true, true, "0", "0") };
+			settings = new FormGoodsAndValute(new ArrayList(), money, 30, 1, 1, false, "");
+			settings.Show();
+			Control<TabControl>(settings, "tabControl1").SelectedIndex = 1;
+			Control<ListView>(settings, "lvValute").Items[0].Selected = true;
+			Control<TextBox>(settings, "txtNewValute").Text = "USD";
+			WithDialogs(() => Call(settings, "EditValute"), Press(DialogResult.OK), Press(DialogResult.OK));
+			Assert.Equal("UAH", ((Money)money[0]).name);
 			settings.Dispose();
 		}
 
