@@ -233,7 +233,7 @@ namespace MobileMoneyManager
 			// menuItemAbout
 			//
 			this.menuItemAbout.Text = "О программе";
-			this.menuItemAbout.Click += new System.EventHandler(this.menuItemAbout_Click_1);
+			this.menuItemAbout.Click += new System.EventHandler(this.menuItemAbout_Click);
 			//
 			// imageListWithStar
 			//
@@ -767,7 +767,7 @@ namespace MobileMoneyManager
 			// menuItemPeriodBack
 			//
 			this.menuItemPeriodBack.Text = "Период назад";
-			this.menuItemPeriodBack.Click += new System.EventHandler(this.menuItem4_Click);
+			this.menuItemPeriodBack.Click += new System.EventHandler(this.menuItemPeriodBack_Click);
 			//
 			// menuItemPeriodNext
 			//
@@ -2278,7 +2278,7 @@ namespace MobileMoneyManager
 			OpenReportForm();
 		}
 
-		private void menuItemAbout_Click_1(object sender, System.EventArgs e)
+		private void menuItemAbout_Click(object sender, System.EventArgs e)
 		{
 			FormAbout frma = new FormAbout();
 			
@@ -2359,7 +2359,7 @@ namespace MobileMoneyManager
 		private void contextMenu1_Popup(object sender, EventArgs e)
 		{
 		}
-		private void menuItem4_Click(object sender, EventArgs e)
+		private void menuItemPeriodBack_Click(object sender, EventArgs e)
 		{
 			ShowOrdersPeriodPrevOrNext(-1);
 		}

@@ -238,7 +238,7 @@ namespace MobileMoneyManager.Tests
 		{
 			MainForm main = Start();
 			string text = null;
-			WithDialogs(() => Click(main, "menuItemAbout_Click_1"), about =>
+			WithDialogs(() => Click(main, "menuItemAbout_Click"), about =>
 			{
 				text = string.Join(" ", about.Controls.Cast<Control>().Select(c => c.Text));
 				about.Controls.OfType<Button>().First().PerformClick();
