@@ -1321,8 +1321,7 @@ namespace MobileMoneyManager
 				// The amount column holds "amount currency" joined by one space; edit and delete
 				// later split on the first space to recover both, so currency names must follow
 				// the amount this way.
-				string[] s = new string[3] {order.date, order.title, order.amount+" "+order.money};
-				strName=s;
+				strName=new string[3] {order.date, order.title, order.amount+" "+order.money};
 				listViewItem=new ListViewItem(strName);
 				// Image 1 marks income and 2 an expense; edit and delete read ImageIndex back to
 				// tell the two apart.
@@ -1508,7 +1507,6 @@ namespace MobileMoneyManager
 				DataRow rowMon = dataTableMoney.NewRow();
 				rowMon[dataColumnMoneyName]			= name;
 				rowMon[dataColumnMoneyIsActive]		= isActive;
-				rowMon[dataColumnMoneyIsDeleted]	= isDelete;
 				rowMon[dataColumnMoneyIsDeleted]	= isDelete;
 				rowMon[dataColumnMoneySpent]		= 0;
 				rowMon[dataColumnMoneyRest]			= 0;
@@ -1790,7 +1788,7 @@ namespace MobileMoneyManager
 
 			string finder="money_id = "+moneyId;
 			DataRow[] rowMoney=dataTableMoney.Select(finder);
-			if(spentValue>(double)0)
+			if(spentValue>0)
 			{
 				spent-=spentValue;
 				rest+=spentValue;
@@ -1826,7 +1824,7 @@ namespace MobileMoneyManager
 
 			string finder="money_id = "+moneyId;
 			DataRow[] rowMoney=dataTableMoney.Select(finder);
-			if(spentValue>(double)0)
+			if(spentValue>0)
 			{
 				spent+=spentValue;
 				rest-=spentValue;
@@ -2167,7 +2165,6 @@ namespace MobileMoneyManager
             if(imageMouseDown)
 			{
 				PictureBox currentPictureBox= (PictureBox)sender;
-				bool focused=currentPictureBox.Focused;
 				PictureBox nextPictureBox=null;
 				switch(currentPictureBox.Name)
 				{
@@ -2177,14 +2174,12 @@ namespace MobileMoneyManager
 					case "pictureBoxDel1":
 						if(!pictureBoxDel3.Visible)
 						{
-							PictureBox lastPictureBox=pictureBoxDel3;
 							nextPictureBox=pictureBoxDel2;
 						}
 						break;
 					case "pictureBoxEdit1":
 						if(!pictureBoxEdit3.Visible)
 						{
-							PictureBox lastPictureBox=pictureBoxEdit3;
 							nextPictureBox=pictureBoxEdit2;
 						}
 						break;
