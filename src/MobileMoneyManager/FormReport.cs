@@ -92,29 +92,29 @@ namespace MobileMoneyManager
 			CultureInfo myFormat = new CultureInfo("en-US");
 			for(int i = 0; i < arrOrders.Count; i++)
 			{
-				Order orderXXX = new Order();
-				orderXXX.title = ((Order)arrOrders[i]).title;
-				orderXXX.isIncome = ((Order)arrOrders[i]).isIncome;
+				Order repOrder = new Order();
+				repOrder.title = ((Order)arrOrders[i]).title;
+				repOrder.isIncome = ((Order)arrOrders[i]).isIncome;
 				// Expenses get a "-" prefix, so every amount in the result is signed.
-				if(((Order)arrOrders[i]).isIncome) orderXXX.amount = ((Order)arrOrders[i]).amount;
-				else orderXXX.amount = "-" + ((Order)arrOrders[i]).amount;
-				orderXXX.money = ((Order)arrOrders[i]).money;
+				if(((Order)arrOrders[i]).isIncome) repOrder.amount = ((Order)arrOrders[i]).amount;
+				else repOrder.amount = "-" + ((Order)arrOrders[i]).amount;
+				repOrder.money = ((Order)arrOrders[i]).money;
 
-				repOrders.Add(orderXXX);
+				repOrders.Add(repOrder);
 				
 				for(int index = i + 1; index < arrOrders.Count; index++)
 				{
 					// The merge key is title, currency and income flag together, so a title used
 					// for both income and spending stays as two entries here.
-					if(((Order)arrOrders[index]).title == orderXXX.title && ((Order)arrOrders[index]).money == orderXXX.money
-						&& ((Order)arrOrders[index]).isIncome == orderXXX.isIncome)
+					if(((Order)arrOrders[index]).title == repOrder.title && ((Order)arrOrders[index]).money == repOrder.money
+						&& ((Order)arrOrders[index]).isIncome == repOrder.isIncome)
 					{
 						// Amounts are read and written in en-US notation, so stored amounts must
 						// use that notation too.
-						double sum = Double.Parse(orderXXX.amount, myFormat.NumberFormat);
+						double sum = Double.Parse(repOrder.amount, myFormat.NumberFormat);
 						if(((Order)arrOrders[index]).isIncome) sum += Double.Parse(((Order)arrOrders[index]).amount, myFormat.NumberFormat);
 						else sum -= Double.Parse(((Order)arrOrders[index]).amount, myFormat.NumberFormat);
-						orderXXX.amount = sum.ToString(myFormat);
+						repOrder.amount = sum.ToString(myFormat);
 						arrOrders.RemoveAt(index); 
 						// Step back so the element that moved into the removed slot is checked
 						// too. For example, expenses of 10 and 5 merge into "-15".
@@ -135,13 +135,13 @@ namespace MobileMoneyManager
 		{
 			string resultReport = "";
 			
-			ArrayList arrOrdersXXX = CreateArrReport1();
+			ArrayList repOrders = CreateArrReport1();
 			
-			if(arrOrdersXXX.Count == 0) return "";
+			if(repOrders.Count == 0) return "";
 		
 			// Sorting by currency puts each currency in one run. The totals loop relies on this
 			// and closes a total when money changes.
-			arrOrdersXXX.Sort(new ArrOrderFieldComparer("money"));
+			repOrders.Sort(new ArrOrderFieldComparer("money"));
 
 			CultureInfo myFormat = new CultureInfo("en-US");
 			
@@ -152,14 +152,14 @@ namespace MobileMoneyManager
 			ArrayList loseList = new ArrayList();
 			ArrayList moneyList = new ArrayList();
 			
-			string curMoney = ((Order)arrOrdersXXX[0]).money;
-			string curTitle = ((Order)arrOrdersXXX[0]).title;
+			string curMoney = ((Order)repOrders[0]).money;
+			string curTitle = ((Order)repOrders[0]).title;
 			
 			//считаем заработанное (earn) и потраченное(lose), группируя по валюте (money)
-			for(int i = 0; i < arrOrdersXXX.Count; i++) //по всей длине массива заказов
+			for(int i = 0; i < repOrders.Count; i++) //по всей длине массива заказов
 			{
 				//arrOrders element
-				Order el = (Order)arrOrdersXXX[i];
+				Order el = (Order)repOrders[i];
 				// lose only gets the "-" amounts, so it never goes above zero.
 				if(curMoney == el.money)
 				{
@@ -192,23 +192,23 @@ namespace MobileMoneyManager
 			//считаем заработанное (earn) и потраченное(lose), группируя по валюте (money)
 
 			//склеиваем ordersArr element's
-			for(int i = 0; i < arrOrdersXXX.Count; i++) //по всей длине массива заказов
+			for(int i = 0; i < repOrders.Count; i++) //по всей длине массива заказов
 			{
 				//arrOrders element
-				Order el = (Order)arrOrdersXXX[i];
+				Order el = (Order)repOrders[i];
 				//еще раз пробегаем по массиву
-				for(int j = i + 1; j < arrOrdersXXX.Count; j++) //по всей длине массива заказов
+				for(int j = i + 1; j < repOrders.Count; j++) //по всей длине массива заказов
 				{
 					//склеиваем одинаковые по наименованию и валюте элементы
-					if(((Order)arrOrdersXXX[j]).title == el.title && ((Order)arrOrdersXXX[j]).money == el.money)
+					if(((Order)repOrders[j]).title == el.title && ((Order)repOrders[j]).money == el.money)
 					{
 						// This merge ignores isIncome, so income and spending under one title and
 						// currency net out. For example, 100 and -40 give "60". It runs after the
 						// totals, so they still keep the two apart.
-						double sum = Double.Parse(((Order)arrOrdersXXX[j]).amount, myFormat.NumberFormat);
+						double sum = Double.Parse(((Order)repOrders[j]).amount, myFormat.NumberFormat);
 						sum += Double.Parse(el.amount, myFormat.NumberFormat);
 						el.amount = Math.Round(sum, 2).ToString(myFormat);
-						arrOrdersXXX.RemoveAt(j);
+						repOrders.RemoveAt(j);
 						j--;
 					}
 				}
@@ -239,7 +239,7 @@ namespace MobileMoneyManager
 				double percent = 0;
 				if((double)earnList[i] != 0) 
 				{
-					percent = Math.Round(((double)sum / (double)earnList[i]) * 100, 2);
+					percent = Math.Round((sum / (double)earnList[i]) * 100, 2);
 				}
 				resultReport += "               " + Math.Round(sum, 2).ToString(myFormat) + " " + moneyList[i].ToString() + "   [" + percent.ToString(myFormat) + "%]\r\n";
 			}
@@ -247,31 +247,31 @@ namespace MobileMoneyManager
 			//конец
 			
 			//сортируем arrOrders по title
-			arrOrdersXXX.Sort(new ArrOrderFieldComparer("title"));			
+			repOrders.Sort(new ArrOrderFieldComparer("title"));			
 			
 			//формируем вторую часть
-			curTitle = ((Order)arrOrdersXXX[0]).title;
+			curTitle = ((Order)repOrders[0]).title;
 			// The first entry is printed before the loop with its heading. The loop adds a heading
 			// only when the title changes, which works because the list is sorted by title.
 			double totalMoneyAmount = 1; 
 			for(int j = 0; j < moneyList.Count; j++)
 			{
-				if(moneyList[j].ToString() == ((Order)arrOrdersXXX[0]).money) 
+				if(moneyList[j].ToString() == ((Order)repOrders[0]).money) 
 				{
 					totalMoneyAmount = (double)earnList[j];
 					break;
 				}
 			}
 			if(totalMoneyAmount != 0)
-				totalMoneyAmount =  Math.Round((Double.Parse(((Order)arrOrdersXXX[0]).amount, myFormat) / totalMoneyAmount) * 100, 2); 	
+				totalMoneyAmount =  Math.Round((Double.Parse(((Order)repOrders[0]).amount, myFormat) / totalMoneyAmount) * 100, 2); 	
 			resultReport += " " + curTitle + "\r\n";
-			resultReport += "    " + ((Order)arrOrdersXXX[0]).amount + " " + 
-				((Order)arrOrdersXXX[0]).money + "   [" +
+			resultReport += "    " + ((Order)repOrders[0]).amount + " " + 
+				((Order)repOrders[0]).money + "   [" +
 				totalMoneyAmount.ToString(myFormat) + "%]\r\n";	
 
-			for(int i = 1; i < arrOrdersXXX.Count; i++)
+			for(int i = 1; i < repOrders.Count; i++)
 			{
-				Order el = (Order)arrOrdersXXX[i]; 
+				Order el = (Order)repOrders[i]; 
 				if(curTitle != el.title)
 				{
 					curTitle = el.title;	
@@ -291,7 +291,7 @@ namespace MobileMoneyManager
 				if(totalMoneyAmount != 0)
 					totalMoneyAmount =  Math.Round((Double.Parse(el.amount, myFormat) / totalMoneyAmount) * 100, 2); 	
 				resultReport += "    " + el.amount + " " + 
-					((Order)arrOrdersXXX[i]).money + "   [" +
+					((Order)repOrders[i]).money + "   [" +
 					totalMoneyAmount.ToString(myFormat) + "%]\r\n";	
 			}
 			//конец
